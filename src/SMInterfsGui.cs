@@ -49,7 +49,7 @@ namespace NetSMInterfsCom
                     strPropValue = "";
                 }
             }
-            catch  (Exception ex)
+            catch (Exception)
             {
 
             }
@@ -71,7 +71,7 @@ namespace NetSMInterfsCom
                     strPropValue = "";
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
 
             }
